@@ -65,7 +65,7 @@ public class mainmenu : MonoBehaviour
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         instance = this;
         PlayerPrefs.SetInt("dog0", 1);
-        for (int i = 0; i <= PlayerPrefs.GetInt("levels"); i++)
+        for (int i = 0; i <= PlayerPrefs.GetInt("levels") && i < lvls.transform.childCount; i++)
         {
             print("i == " + i + "pp is = " + PlayerPrefs.GetInt("levels"));
             lvls.transform.GetChild(i).GetComponent<Button>().interactable = true;

@@ -1,0 +1,6 @@
+namespace AssemblyCSharp
+{
+	public static class StaticClass {
+		public static float score;
+	}
+}
