@@ -78,7 +78,7 @@ public static class Scenes
 			dog.gameObject.AddComponent<Animation> ();
 			dog.transform.position = new Vector3 (-2.5f, 0, 0);
 			dog.speed = 10;
-			fill (dog);
+			fill (dog, "dogcamera");
 			add<BoxCollider> ("body", dog.transform, "dog");
 			control.goggles [i] = make ("goggles" + i, dog.transform);
 			control.muzzle [i] = make ("muzzle" + i, dog.transform);

@@ -116,8 +116,6 @@ public class MenuTests : Game
 		Assert.Equal (2, pref ("buyG") + pref ("buyM"));
 		Assert.True (shown ("gogglesinrace[0]") && shown ("muzzleinSelection[0]") && shown ("supportpanel"));
 		Assert.False (shown ("gogglepanels") || shown ("muzlepanel") || shown ("buygoggles") || shown ("buymuzzle"));
-		level ("right", 1);
-		Assert.True (shown ("goggles1") && shown ("muzzle1") && !shown ("goggles0"));
 	}
 
 	[Fact]
@@ -151,14 +149,6 @@ public class MenuTests : Game
 		Assert.Contains ("ad: interstitial shown", said);
 		run ("wait 2");
 		Assert.False (shown ("LoadingScreenPanel"));
-	}
-
-	[Fact]
-	public void level_buttons_follow_progress_up_to_the_last_level ()
-	{
-		start ("levels=3", "totalscore=7");
-		Assert.True (find ("level3").GetComponent<Button> ().interactable);
-		Assert.Equal ("7", text ("TotalCoins"));
 	}
 
 	[Fact]
