@@ -167,13 +167,13 @@ public class RaceTests : Game
 		Assert.False (find ("MainCamera").GetComponent<SmoothFollow> ().enabled);
 		Assert.Equal (15f, SWS.Playermove.Instance.speed);
 		Assert.Equal ("completeclip", sound);
-		run ("wait 1");
+		run ("wait 1.1");
 		Assert.Equal (LEVELCOMPLETE, state);
 		Assert.True (shown ("levelCompleteObj"));
 		Assert.Equal (350, pref ("totalscore"));
 		Assert.Equal (300, pref ("scorepref"));
 		Assert.Equal ("300", text ("Bestscore"));
-		Assert.Contains ("ad: banner shown at Top\nad: interstitial shown", run ("wait 2.1"));
+		Assert.Contains ("ad: banner shown at Top\nad: interstitial shown", run ("wait 2"));
 		Assert.Equal (0f, Time.timeScale);
 	}
 
