@@ -12,13 +12,24 @@ public class AdsManager : MonoBehaviour {
 	void Awake () {
 		Instance = this;
 		banner = new BannerClient ();
-		interstitial = new InterstitialClient ();
-		interstitial.CreateInterstitialAd (interstitialId);
-		interstitial.LoadAd (new AdRequest ());
-		rewarded = new InterstitialClient ();
-		rewarded.CreateInterstitialAd (rewardedId);
+		interstitial = load (interstitialId);
+		rewarded = load (rewardedId);
 		rewarded.OnAdClosed += rewardedClosed;
-		rewarded.LoadAd (new AdRequest ());
+	}
+
+	static IInterstitialClient load (string adUnitId) {
+		IInterstitialClient ad = new InterstitialClient ();
+		ad.CreateInterstitialAd (adUnitId);
+		ad.LoadAd (new AdRequest ());
+		return ad;
+	}
+
+	// Shows the loaded ad, and loads the next one.
+	static void show (IInterstitialClient ad) {
+		if (ad.IsLoaded ()) {
+			ad.ShowInterstitial ();
+		}
+		ad.LoadAd (new AdRequest ());
 	}
 
 	void ShowBanner (AdPosition position) {
@@ -41,10 +52,7 @@ public class AdsManager : MonoBehaviour {
 	}
 
 	public void ShowInterstitial () {
-		if (interstitial.IsLoaded ()) {
-			interstitial.ShowInterstitial ();
-		}
-		interstitial.LoadAd (new AdRequest ());
+		show (interstitial);
 	}
 
 	public void ShowAppLovin () {
@@ -64,10 +72,7 @@ public class AdsManager : MonoBehaviour {
 	}
 
 	public void ShowRewardedUnityAppLovin () {
-		if (rewarded.IsLoaded ()) {
-			rewarded.ShowInterstitial ();
-		}
-		rewarded.LoadAd (new AdRequest ());
+		show (rewarded);
 	}
 
 	// The screen that asked for the video sets its flag just before; the reward goes to it once.
