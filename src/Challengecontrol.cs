@@ -157,8 +157,6 @@ public class Challengecontrol : MonoBehaviour {
 		Time.timeScale = 1;
 		PausePanel.SetActive (false);
 		AdsManager.Instance.HideBanner ();
-		// Cancels every pending Invoke on this component, such as getrunning, getBow or compAds.
-		CancelInvoke ();
 	}
 
 	public void OnNext(){
