@@ -126,6 +126,8 @@ public class ChallengeTests : Game
 		Assert.False (shown ("PausePanel"));
 		run ("wait 3");
 		Assert.True (dog.z > 0);
+		run ("click Challengecontrol.jump", "click Challengecontrol.OnPause", "click Challengecontrol.OnResume", "wait 0.8");
+		Assert.Equal ("Run", playing);
 	}
 
 	[Fact]
