@@ -12,7 +12,7 @@ using SWS;
 
 public static class Scenes
 {
-	static readonly Dictionary<string, int> sizes = new Dictionary<string, int> { { "chesttexture", 30 }, { "muzzle", 10 }, { "dogcamera", 4 } };
+	static readonly Dictionary<string, int> sizes = new Dictionary<string, int> { { "chesttexture", 30 }, { "muzzle", 10 }, { "dogcamera", 4 }, { "grageCarsArray", 5 } };
 
 	public static void Start ()
 	{

@@ -344,7 +344,7 @@ public class GUIManager : MonoBehaviour
 
 			levels = PlayerPrefs.GetInt ("Selectedlevels");
 			JeepButtonCounter = PlayerPrefs.GetInt ("SelectedPlayerCar");
-			grageCarsArray [JeepButtonCounter].SetActive (true);
+			grageCarsArray [JeepButtonCounter - 1].SetActive (true);
 			StartLevel1 ();
 			PlayerPrefs.SetInt ("onrestart1", 0);
 		}
@@ -1364,7 +1364,7 @@ public class GUIManager : MonoBehaviour
 			grageCarsArray [JeepButtonCounter - 2].SetActive (false);
 			
 			PlayerPrefs.SetInt ("SelectedPlayerCar", JeepButtonCounter);
-		} else {
+		} else if (JeepButtonCounter < 5) {
 			
 			grageCarsArray [JeepButtonCounter].SetActive (false);
 			

@@ -21,12 +21,12 @@ public class RaceTests : Game
 	[Fact]
 	public void R1_race_menu_opens_from_the_saved_prefs ()
 	{
-		start ("supportchest=1", "roundlock1=2", "LockLevelt=2", "LockLevel1=1", "SelectedPlayerCar=2", "totalscore=700");
+		start ("supportchest=1", "roundlock1=2", "LockLevelt=2", "LockLevel1=1", "SelectedPlayerCar=5", "totalscore=700");
 		Assert.Equal (MENU, state);
 		Assert.True (shown ("chesttexture[29]") && !shown ("muzzle[9]") && !shown ("goggle[0]"));
 		Assert.True (!shown ("round2lock") && shown ("round3lock") && !shown ("tornmentlock") && shown ("horselock"));
 		Assert.True (!shown ("lock2") && shown ("playlock[0]") && shown ("lock3") && !shown ("playlock[1]"));
-		Assert.True (shown ("grageCarsArray[1]") && !shown ("grageCarsArray[0]"));
+		Assert.True (shown ("grageCarsArray[4]") && !shown ("grageCarsArray[3]"));
 		Assert.Equal ("700 $", text ("totalslevel"));
 	}
 
@@ -228,10 +228,10 @@ public class RaceTests : Game
 	[Fact]
 	public void R10_restart_goes_straight_into_the_same_race ()
 	{
-		start ("SelectedPlayerCar=3");
+		start ("SelectedPlayerCar=5");
 		run ("click GUIManager.level3", "wait 5.1", "click GUIManager.OnRestart", "wait 0.6");
 		Assert.Equal (GAME, state);
-		Assert.True (gui.levels == 3 && gui.JeepButtonCounter == 3 && shown ("levelsArrayo[2]") && shown ("horsevsdog"));
+		Assert.True (gui.levels == 3 && gui.JeepButtonCounter == 5 && shown ("levelsArrayo[2]") && shown ("horsevsdog"));
 		Assert.Equal (0, pref ("onrestart1"));
 	}
 
