@@ -731,8 +731,6 @@ public class GUIManager : MonoBehaviour
 			ScoreManager.Instance.Bestscore.text = ScoreManager.Instance.score .ToString();
 			
 		}
-		PlayerPrefs.SetInt ("scorepref", (int)StaticClass.score);
-		ScoreManager.Instance.Bestscore.text = ((int)StaticClass.score).ToString();
 			PlayerPrefs.SetInt ("totalscore", ScoreManager.Instance.totalscore);
 		PlayerPrefs.Save();
 		GameManager.Instance.mainstate = GameManager.MainStates.LEVELCOMPLETE;

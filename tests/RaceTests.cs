@@ -175,6 +175,9 @@ public class RaceTests : Game
 		Assert.Equal ("300", text ("Bestscore"));
 		Assert.Contains ("ad: banner shown at Top\nad: interstitial shown", run ("wait 2"));
 		Assert.Equal (0f, Time.timeScale);
+		race ("round1", "scorepref=900");
+		run ("click GUIManager.levelcomplwtwspeeb", "wait 1.1");
+		Assert.True (pref ("scorepref") == 900 && text ("Bestscore") == "900");
 	}
 
 	[Fact]
