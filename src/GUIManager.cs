@@ -1245,7 +1245,7 @@ public class GUIManager : MonoBehaviour
 
 		Lap1.text = string.Empty + Lap.ToString ("0");
 
-		if (Starttime > 0) 
+		if (Starttime > 0 && Starttime < 10) 
 		{
 			starttime.text = string.Empty + Starttime.ToString ("00");
 			
@@ -1313,6 +1313,7 @@ public class GUIManager : MonoBehaviour
 			animp6.SetBool("r",true);
 			animp7.SetBool("r",true);
 			animp8.SetBool("r",true);
+			// The countdown runs once: at 10 it is neither shown nor counted down again.
 			Starttime=10;
 			starttime.text = string.Empty;
 			gamegotext.SetActive(false);
@@ -1321,7 +1322,8 @@ public class GUIManager : MonoBehaviour
 
 		if (GameManager.Instance.mainstate == GameManager.MainStates.GAME) {
 				
-			Starttime -= Time.deltaTime;
+			if (Starttime < 10)
+				Starttime -= Time.deltaTime;
 						if (SoundManager.Instance.soundState == 1) {
 							SoundManager.Instance.s1 [1].volume = 0.013f;
 							SoundManager.Instance.s1 [1].priority = 22;

@@ -128,6 +128,8 @@ public class RaceTests : Game
 		Assert.Equal (20f, SWS.Rabimove.Instance.speed);
 		Assert.Equal ("04:57", text ("timer"));
 		Assert.Single (SoundManager.Instance.s1 [0].played);
+		run ("wait 10");
+		Assert.True (text ("starttime") == "" && !shown ("rabitcam"));
 	}
 
 	[Fact]
