@@ -499,7 +499,7 @@ public class GUIManager : MonoBehaviour
 
 	public void jeep3lock()
 	{
-		if (ScoreManager.Instance.totalscore > 3000) {
+		if (ScoreManager.Instance.totalscore >= 3000) {
 			playlock[1].SetActive(true);
 			lock3.SetActive(false);
 			ScoreManager.Instance.totalscore-= 3000;	
@@ -516,7 +516,7 @@ public class GUIManager : MonoBehaviour
 	}
 	public void jeep4lock()
 	{
-		if (ScoreManager.Instance.totalscore > 6000) {
+		if (ScoreManager.Instance.totalscore >= 6000) {
 			playlock[2].SetActive(true);
 			lock4.SetActive(false);
 			ScoreManager.Instance.totalscore-= 6000;
@@ -537,7 +537,7 @@ public class GUIManager : MonoBehaviour
 			}
 	public void jeep5lock()
 	{
-		if (ScoreManager.Instance.totalscore > 7000) {
+		if (ScoreManager.Instance.totalscore >= 7000) {
 			playlock[3].SetActive(true);
 			lock5.SetActive(false);
 			ScoreManager.Instance.totalscore-= 7000;

@@ -15,13 +15,12 @@ public class detectplayer: MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider col){
-		if (col.tag == "dog") {
+		if (col.tag == "dog" && !hurt) {
 			print ("dog");
 			Challengecontrol.inst.getAwwSound ();
 			hurdleInt--;
 			Challengecontrol.inst.ChancesLeft.text = "ChancesLeft: "+hurdleInt;	
-			// Hits after the death are still counted, and every one of them schedules another
-			// OnFail 3 s later.
+			// Once hurt, the dog is dead: later hits are not counted, so OnFail is scheduled once.
 			if (hurdleInt <= 0) {
 				dogrunScript.runningbool = false;
 				hurt = true;

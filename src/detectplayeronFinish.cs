@@ -5,6 +5,7 @@ public class detectplayeronFinish: MonoBehaviour {
 	GameObject particle;
 	GameObject dog;
 	GameObject pos;
+	bool finished;
 	void Start () {
 		cambox = GameObject.FindGameObjectWithTag ("cambox");
 		// Needs Challengecontrol.Start to have run first, since inst is only set there.
@@ -12,7 +13,8 @@ public class detectplayeronFinish: MonoBehaviour {
 		dog = GameObject.FindGameObjectWithTag ("Dogi");
 	}
 	void OnTriggerEnter(Collider col){
-		if (col.tag == "dog") {
+		if (col.tag == "dog" && !finished) {
+			finished = true;
 			print ("finish");
 			pos = Instantiate(particle, dog.transform.position, Quaternion.identity) as GameObject;
 			pos.SetActive (true);
@@ -21,8 +23,8 @@ public class detectplayeronFinish: MonoBehaviour {
 			Challengecontrol.inst.controls.SetActive (false);
 			cambox.SetActive (false);
 			maincam.SetActive (true);
-			// After 1 s the camera stops following and holds still; OnComp follows at 2.5 s. Each
-			// trigger entry by "dog" repeats all of this.
+			// After 1 s the camera stops following and holds still; OnComp follows at 2.5 s. Only
+			// the first trigger entry by "dog" does all of this.
 			Invoke ("cameramove",1);
 			Invoke ("complete", 2.5f);// call oncomp
 		}
