@@ -1243,11 +1243,11 @@ public class GUIManager : MonoBehaviour
 	}
 	void Update () {
 
-		Lap1.text = string.Empty + Lap.ToString ("0");
+		Lap1.text = Lap.ToString ("0");
 
 		if (Starttime > 0 && Starttime < 10) 
 		{
-			starttime.text = string.Empty + Starttime.ToString ("00");
+			starttime.text = Starttime.ToString ("00");
 			
 			
 			
@@ -1269,7 +1269,7 @@ public class GUIManager : MonoBehaviour
 		{
 			gamecam2.SetActive(true);
 			rabitcam.SetActive(false);
-			starttime.text = string.Empty + Starttime.ToString ("GO");
+			starttime.text = "GO";
 			GameObject.FindGameObjectWithTag ("Player").GetComponent<SWS.Playermove> ().enabled = true;
 		
 			p1p.SetBool("r",true);
@@ -1336,7 +1336,7 @@ public class GUIManager : MonoBehaviour
 		if (GameManager.Instance.mainstate == GameManager.MainStates.GAME) {
 			pannell.SetActive (false);
 			time -= Time.deltaTime;
-			timer.text = string.Empty+ScoreManager.Instance.GetTimeString((int)time);
+			timer.text = ScoreManager.Instance.GetTimeString((int)time);
 					if (time <= 0) {
 						Gameover();
 						
