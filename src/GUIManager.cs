@@ -101,7 +101,7 @@ public class GUIManager : MonoBehaviour
 	public GameObject selectioncam;
 
 	void Awake () {
-		Invoke("downaa",1);
+		Invoke("startdownanim",1);
 		Changecam.Instance.camIndex=0;
 		
 		instance = this;
@@ -1226,7 +1226,7 @@ public class GUIManager : MonoBehaviour
 
 	public Animator startup;
 	public Animator startdown;
-	void Upaa()
+	void startupanim()
 	{
 		startup.SetBool ("f", true);
 		startup.SetBool ("d", false);
@@ -1235,7 +1235,7 @@ public class GUIManager : MonoBehaviour
 	}
 	
 	
-	void downaa()
+	void startdownanim()
 	{
 		startdown.SetBool("f",true);
 		startdown.SetBool("d",false);
@@ -1260,7 +1260,7 @@ public class GUIManager : MonoBehaviour
 			SoundManager.Instance.startsound();
 		RABIT.SetActive (true);
 			
-			Invoke("Upaa",0);
+			Invoke("startupanim",0);
 			
 			
 		}

@@ -4,7 +4,7 @@ public class detectplayeronFinish: MonoBehaviour {
 	public GameObject cambox,maincam;
 	GameObject particle;
 	GameObject dog;
-	GameObject pos;
+	GameObject effect;
 	bool finished;
 	void Start () {
 		cambox = GameObject.FindGameObjectWithTag ("cambox");
@@ -16,8 +16,8 @@ public class detectplayeronFinish: MonoBehaviour {
 		if (col.tag == "dog" && !finished) {
 			finished = true;
 			print ("finish");
-			pos = Instantiate(particle, dog.transform.position, Quaternion.identity) as GameObject;
-			pos.SetActive (true);
+			effect = Instantiate(particle, dog.transform.position, Quaternion.identity) as GameObject;
+			effect.SetActive (true);
 			Challengecontrol.inst.finalcam.SetActive (true);
 			Challengecontrol.inst.getClapingSound ();
 			Challengecontrol.inst.controls.SetActive (false);
