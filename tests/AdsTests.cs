@@ -3,7 +3,7 @@ using Xunit;
 public class AdsTests : Game
 {
 	[Fact]
-	public void A1_banner_positions_and_interstitials_reload_after_each_show ()
+	public void banner_positions_and_interstitials_reload_after_each_show ()
 	{
 		start ();
 		Assert.Contains ("ad: banner shown at Top\n", run ("click AdsManager.ShowBannerAtTop"));

@@ -17,7 +17,7 @@ public class ChallengeTests : Game
 	static string played { get { return find ("Challengecontrol").GetComponent<AudioSource> ().played [^1].name; } }
 
 	[Fact]
-	public void C1_level_start_shows_the_pick_and_runs_from_three_seconds ()
+	public void level_start_shows_the_pick_and_runs_from_three_seconds ()
 	{
 		start ("buyG=1", "buyM=1");
 		string said = run ("click mainmenu.leftRight right", "click mainmenu.Dogselection", "click mainmenu.levelselection 3", "wait 3.1");
@@ -35,7 +35,7 @@ public class ChallengeTests : Game
 	}
 
 	[Fact]
-	public void C2_steering_moves_the_dog_past_a_hurdle_and_is_held_in_the_lane ()
+	public void steering_moves_the_dog_past_a_hurdle_and_is_held_in_the_lane ()
 	{
 		level (1);
 		run ("wait 2.9", "click Challengecontrol.onLeft", "wait 1.5", "click Challengecontrol.offLeft");
@@ -48,7 +48,7 @@ public class ChallengeTests : Game
 	}
 
 	[Fact]
-	public void C3_jump_plays_and_barks_then_runs_again ()
+	public void jump_plays_and_barks_then_runs_again ()
 	{
 		level (1);
 		run ("wait 3", "click Challengecontrol.jump");
@@ -59,7 +59,7 @@ public class ChallengeTests : Game
 	}
 
 	[Fact]
-	public void C4_hurdles_cost_chances_until_the_dog_dies_and_fails_once ()
+	public void hurdles_cost_chances_until_the_dog_dies_and_fails_once ()
 	{
 		level (2);
 		run ("wait 5");
@@ -82,7 +82,7 @@ public class ChallengeTests : Game
 	}
 
 	[Fact]
-	public void C5_finish_completes_the_level_once ()
+	public void finish_completes_the_level_once ()
 	{
 		level (1, "totalscore=100");
 		string said = run ("wait 8.6");
@@ -115,7 +115,7 @@ public class ChallengeTests : Game
 	}
 
 	[Fact]
-	public void C6_pause_stops_time_and_waits_the_run_until_resume ()
+	public void pause_stops_time_and_waits_the_run_until_resume ()
 	{
 		level (1);
 		string said = run ("click Challengecontrol.OnPause", "wait 5");
@@ -131,7 +131,7 @@ public class ChallengeTests : Game
 	}
 
 	[Fact]
-	public void C7_after_a_fail_restart_replays_the_level_and_next_or_home_go_to_the_menu ()
+	public void after_a_fail_restart_replays_the_level_and_next_or_home_go_to_the_menu ()
 	{
 		level (2);
 		run ("wait 10.5", "click Challengecontrol.OnRestart", "wait 3.1");
@@ -145,7 +145,7 @@ public class ChallengeTests : Game
 	}
 
 	[Fact]
-	public void C8_the_store_link_opens ()
+	public void the_store_link_opens ()
 	{
 		level (1);
 		Assert.Contains ("open https://play.google.com/store/apps/details?id=com.example.parkinggame", run ("click Challengecontrol.GIF1"));

@@ -10,7 +10,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void M1_opening_restores_sound_progress_coins_and_bought_items ()
+	public void opening_restores_sound_progress_coins_and_bought_items ()
 	{
 		Assert.Contains ("ad: banner shown at TopLeft", start ("sound=1", "levels=1", "totalscore=500", "buyG=1", "buyM=1"));
 		Assert.Equal ("soundOff", find ("soundBtn").GetComponent<Image> ().sprite.name);
@@ -23,7 +23,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void M2_sound_button_flips_saves_and_pauses ()
+	public void sound_button_flips_saves_and_pauses ()
 	{
 		start ();
 		run ("click mainmenu.Buttons sound");
@@ -36,7 +36,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void M3_panels_open_and_go_back ()
+	public void panels_open_and_go_back ()
 	{
 		start ();
 		run ("click mainmenu.Buttons play");
@@ -54,7 +54,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void M4_browsing_shows_the_dog_its_lock_and_buy ()
+	public void browsing_shows_the_dog_its_lock_and_buy ()
 	{
 		start ();
 		run ("click mainmenu.Buttons play", "click mainmenu.leftRight right");
@@ -63,7 +63,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void M4_browsing_wraps_both_ways_with_each_lock ()
+	public void browsing_wraps_both_ways_with_each_lock ()
 	{
 		start ("dog2=1");
 		run ("click mainmenu.Buttons play", "click mainmenu.leftRight left");
@@ -75,7 +75,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void M5_buying_a_dog_spends_its_price_and_unlocks_it ()
+	public void buying_a_dog_spends_its_price_and_unlocks_it ()
 	{
 		start ("totalscore=3000");
 		run ("click mainmenu.leftRight right", "click mainmenu.Buttons Buy");
@@ -85,7 +85,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void M5_M7_too_few_coins_buy_nothing ()
+	public void too_few_coins_buy_nothing ()
 	{
 		start ("totalscore=1999");
 		run ("click mainmenu.leftRight right", "click mainmenu.Buttons Buy", "click mainmenu.BuyGoggles", "click mainmenu.BuyMuzzle");
@@ -95,7 +95,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void M6_picked_dog_and_level_load_after_the_loading_screen ()
+	public void picked_dog_and_level_load_after_the_loading_screen ()
 	{
 		start ();
 		run ("click mainmenu.leftRight right", "click mainmenu.Dogselection", "click mainmenu.levelselection 2");
@@ -106,7 +106,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void M7_goggles_and_muzzle_are_bought_and_shown ()
+	public void goggles_and_muzzle_are_bought_and_shown ()
 	{
 		start ("totalscore=20000");
 		run ("click mainmenu.ShowGogglesPanel");
@@ -119,7 +119,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void M8_rewarded_video_adds_its_reward_once ()
+	public void rewarded_video_adds_its_reward_once ()
 	{
 		start ("totalscore=100");
 		Assert.Contains ("ad: rewarded video shown", run ("click mainmenu.Watchvideos"));
@@ -137,7 +137,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void M9_next_opens_level_selection_and_home_the_menu_after_two_seconds ()
+	public void next_opens_level_selection_and_home_the_menu_after_two_seconds ()
 	{
 		start ();
 		level ("right", 1);

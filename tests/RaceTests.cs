@@ -19,7 +19,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R1_race_menu_opens_from_the_saved_prefs ()
+	public void race_menu_opens_from_the_saved_prefs ()
 	{
 		start ("supportchest=1", "roundlock1=2", "LockLevelt=2", "LockLevel1=1", "SelectedPlayerCar=5", "totalscore=700");
 		Assert.Equal (MENU, state);
@@ -31,7 +31,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R2_next_and_previous_browse_dogs_one_to_five ()
+	public void next_and_previous_browse_dogs_one_to_five ()
 	{
 		start ();
 		run ("click GUIManager.Next");
@@ -46,7 +46,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R3_dogs_unlock_for_their_price ()
+	public void dogs_unlock_for_their_price ()
 	{
 		start ("totalscore=17100");
 		run ("click GUIManager.jeep2lock", "click GUIManager.jeep3lock", "click GUIManager.jeep4lock", "click GUIManager.jeep5lock");
@@ -56,7 +56,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R4_modes_unlock_for_their_price ()
+	public void modes_unlock_for_their_price ()
 	{
 		start ("totalscore=8000");
 		run ("click GUIManager.tornmrntlock", "click GUIManager.horsevsdoog", "click GUIManager.triggervsdoog");
@@ -89,7 +89,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R5_choosing_a_race_and_its_support_then_go ()
+	public void choosing_a_race_and_its_support_then_go ()
 	{
 		start ();
 		run ("click GUIManager.rounds");
@@ -115,7 +115,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R6_countdown_starts_the_rabbit_and_then_the_dog ()
+	public void countdown_starts_the_rabbit_and_then_the_dog ()
 	{
 		race ("level1", "SelectedPlayerCar=4");
 		run ("wait 0.1");
@@ -133,7 +133,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R6_levels_three_and_four_race_the_horse_and_the_tiger ()
+	public void levels_three_and_four_race_the_horse_and_the_tiger ()
 	{
 		start ();
 		run ("click GUIManager.level3", "wait 7.3");
@@ -144,7 +144,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R7_time_up_shows_game_over_with_one_fail_ad_and_continue_races_on ()
+	public void time_up_shows_game_over_with_one_fail_ad_and_continue_races_on ()
 	{
 		race ();
 		gui.time = 0.5f;
@@ -161,7 +161,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R8_race_complete_adds_the_race_score_to_the_coins ()
+	public void race_complete_adds_the_race_score_to_the_coins ()
 	{
 		race ("round1", "totalscore=50");
 		run ("click GUIManager.levelcomplwtwspeeb");
@@ -196,7 +196,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R9_pause_and_resume ()
+	public void pause_and_resume ()
 	{
 		race ();
 		string said = run ("click GUIManager.OnPause", "wait 1.1");
@@ -231,7 +231,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R10_restart_goes_straight_into_the_same_race ()
+	public void restart_goes_straight_into_the_same_race ()
 	{
 		start ("SelectedPlayerCar=5");
 		run ("click GUIManager.level3", "wait 5.1", "click GUIManager.OnRestart", "wait 0.6");
@@ -241,7 +241,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R11_leaving_the_race_reloads_the_menu_or_the_levels ()
+	public void leaving_the_race_reloads_the_menu_or_the_levels ()
 	{
 		race ();
 		string said = run ("click GUIManager.OnMenu");
@@ -257,7 +257,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R12_quit_asks_with_ads_and_yes_ends_the_program ()
+	public void quit_asks_with_ads_and_yes_ends_the_program ()
 	{
 		start ();
 		string said = run ("click GUIManager.OnQuit");
@@ -271,7 +271,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R13_links_and_help ()
+	public void links_and_help ()
 	{
 		start ();
 		string said = run ("click GUIManager.Rate", "click GUIManager.GIF1", "click GUIManager.cararace", "click GUIManager.OnHowToPlay");
@@ -280,7 +280,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R14_rewarded_video_adds_to_the_race_score ()
+	public void rewarded_video_adds_to_the_race_score ()
 	{
 		race ();
 		Assert.Contains ("ad: rewarded video shown", run ("click GUIManager.Rewardedvideopp"));
@@ -289,7 +289,7 @@ public class RaceTests : Game
 	}
 
 	[Fact]
-	public void R15_menu_navigation ()
+	public void menu_navigation ()
 	{
 		start ();
 		run ("click GUIManager.OnPlay");
