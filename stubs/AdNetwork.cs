@@ -1,4 +1,4 @@
-// Stand-in for the ad network, which is not rebuilt here: clients behind the first commit's
+// Stand-in for the ad network, which is not rebuilt here: clients behind the game's
 // IBannerClient and IInterstitialClient. An ad loads at once; what is shown is printed, and a shown
 // interstitial is closed at once, as a person closing it would.
 using System;

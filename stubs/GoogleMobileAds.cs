@@ -1,4 +1,4 @@
-// Stand-in for the ad plugin's GoogleMobileAds.Api types that the first commit's client
+// Stand-in for the ad plugin's GoogleMobileAds.Api types that the game's client
 // interfaces name; only the members that something calls.
 using System;
 
