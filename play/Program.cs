@@ -71,9 +71,15 @@ public static class Program
 		Engine.run (() => method.Invoke (script, args));
 	}
 
+	// The object of that name, an active one first; null if there is none.
+	public static GameObject find (string name)
+	{
+		return Engine.objects.Where (o => o.name == name).OrderBy (o => !o.activeInHierarchy).FirstOrDefault ();
+	}
+
 	static void show (string name)
 	{
-		GameObject o = Engine.objects.Where (x => x.name == name).OrderBy (x => !x.activeInHierarchy).FirstOrDefault ();
+		GameObject o = find (name);
 		if (o == null) {
 			Console.WriteLine (name + ": not found");
 			return;

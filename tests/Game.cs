@@ -1,7 +1,6 @@
 // Plays the program as a person would: the scenes that play/ builds, driven by its typed commands.
 using System;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -51,7 +50,7 @@ public abstract class Game : IDisposable
 
 	protected static GameObject find (string name)
 	{
-		return Engine.objects.Where (o => o.name == name).OrderBy (o => !o.activeInHierarchy).First ();
+		return Program.find (name);
 	}
 
 	protected static bool shown (string name)
